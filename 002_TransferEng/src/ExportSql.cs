@@ -38,9 +38,7 @@ namespace TransferEng
             foreach (System.Data.DataColumn col in dr.Table.Columns)
             {
                 string sFld = "#" + col.ColumnName + "#";
-                dr[col.ColumnName] = WtSqlBase.FixQuotes(dr[col.ColumnName].ToString());
-
-                sReturn = sReturn.Replace(sFld, dr[col.ColumnName].ToString());
+                sReturn = sReturn.Replace(sFld, WtSqlBase.FixQuotes(dr[col.ColumnName].ToString()));
             }
 
             ImportExportBase.Log(Pelmevia.Utility.WtLogLevel.Trace, sReturn);

@@ -716,7 +716,7 @@ namespace Pelmevia.Utility
 
         private void nudUpper_Leave(object sender, EventArgs e)
         {
-            if (nudLength.Text.Trim() == "")
+            if (nudUpper.Text.Trim() == "")
             {
                 nudUpper.Text = "1";
                 nudUpper.Value = 1;
@@ -1063,6 +1063,7 @@ namespace Pelmevia.Utility
             this.nudUpper.Name = "nudUpper";
             this.nudUpper.Size = new System.Drawing.Size(53, 20);
             this.nudUpper.TabIndex = 12;
+            this.nudUpper.Leave += new System.EventHandler(this.nudUpper_Leave);
             // 
             // nudLower
             // 
@@ -1071,6 +1072,7 @@ namespace Pelmevia.Utility
             this.nudLower.Name = "nudLower";
             this.nudLower.Size = new System.Drawing.Size(53, 20);
             this.nudLower.TabIndex = 14;
+            this.nudLower.Leave += new System.EventHandler(this.nudLower_Leave);
             // 
             // pnlSave
             // 

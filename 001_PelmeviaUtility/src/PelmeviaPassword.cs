@@ -409,17 +409,17 @@ namespace Pelmevia.Utility
         private void PelmeviaPassword_FormClosing(object sender, FormClosingEventArgs e)
         {            
             // btnOK.Enabled is the dirty flag set by MakeDirty, so the prompt appears only when
-            // controls changed and Save was not clicked. Choosing Cancel in the box lets the close
-            // go ahead without copying the controls into the policy.
+            // controls changed and Save was not clicked. Choosing Cancel in the box keeps the form
+            // open with the edits; OK lets the close go ahead without copying the controls into
+            // the policy.
             if (btnOK.Enabled && (!m_bSave))
             {
                 if (DialogResult.Cancel == MessageBox.Show(m_strConfirmMsg, "Please Confirm", MessageBoxButtons.OKCancel, MessageBoxIcon.Question))
                 {
-                    e.Cancel = false;
+                    e.Cancel = true;
                     return;
                 }
 
-                btnOK_Click(null, null);
                 e.Cancel = false;
                
             }
@@ -812,6 +812,14 @@ namespace Pelmevia.Utility
         }
 
         /// <summary>
+        /// A changed count or symbol list enables Save, as a checked or unchecked rule does.
+        /// </summary>
+        private void Rule_Changed(object sender, EventArgs e)
+        {
+            MakeDirty();
+        }
+
+        /// <summary>
         /// Enabling Save is the only dirty marker in the form, and PelmeviaPassword_FormClosing reads
         /// it back.
         /// </summary>
@@ -949,6 +957,7 @@ namespace Pelmevia.Utility
             this.nudNumber.Name = "nudNumber";
             this.nudNumber.Size = new System.Drawing.Size(53, 20);
             this.nudNumber.TabIndex = 4;
+            this.nudNumber.ValueChanged += new System.EventHandler(this.Rule_Changed);
             this.nudNumber.Leave += new System.EventHandler(this.nudNumber_Leave);
             // 
             // nudSymbol
@@ -958,6 +967,7 @@ namespace Pelmevia.Utility
             this.nudSymbol.Name = "nudSymbol";
             this.nudSymbol.Size = new System.Drawing.Size(53, 20);
             this.nudSymbol.TabIndex = 6;
+            this.nudSymbol.ValueChanged += new System.EventHandler(this.Rule_Changed);
             this.nudSymbol.Leave += new System.EventHandler(this.nudSymbol_Leave);
             // 
             // nudLength
@@ -968,6 +978,7 @@ namespace Pelmevia.Utility
             this.nudLength.Size = new System.Drawing.Size(53, 20);
             this.nudLength.TabIndex = 2;
             this.nudLength.ValueChanged += new System.EventHandler(this.nudLength_ValueChanged);
+            this.nudLength.ValueChanged += new System.EventHandler(this.Rule_Changed);
             this.nudLength.Leave += new System.EventHandler(this.nudLength_Leave);
             // 
             // btnOK
@@ -1063,6 +1074,7 @@ namespace Pelmevia.Utility
             this.nudUpper.Name = "nudUpper";
             this.nudUpper.Size = new System.Drawing.Size(53, 20);
             this.nudUpper.TabIndex = 12;
+            this.nudUpper.ValueChanged += new System.EventHandler(this.Rule_Changed);
             this.nudUpper.Leave += new System.EventHandler(this.nudUpper_Leave);
             // 
             // nudLower
@@ -1072,6 +1084,7 @@ namespace Pelmevia.Utility
             this.nudLower.Name = "nudLower";
             this.nudLower.Size = new System.Drawing.Size(53, 20);
             this.nudLower.TabIndex = 14;
+            this.nudLower.ValueChanged += new System.EventHandler(this.Rule_Changed);
             this.nudLower.Leave += new System.EventHandler(this.nudLower_Leave);
             // 
             // pnlSave
@@ -1137,6 +1150,7 @@ namespace Pelmevia.Utility
             this.txtSymbol.Name = "txtSymbol";
             this.txtSymbol.Size = new System.Drawing.Size(280, 21);
             this.txtSymbol.TabIndex = 0;
+            this.txtSymbol.TextChanged += new System.EventHandler(this.Rule_Changed);
             this.txtSymbol.Leave += new System.EventHandler(this.txtSymbol_Leave);
             // 
             // PelmeviaPassword

@@ -37,6 +37,8 @@ namespace Security.Tests
                         Control nud = Find(dialog, "nud" + sRule);
                         shown.Add(sRule + " " + ((CheckBox)Find(dialog, "chk" + sRule)).Checked + " " + nud.Enabled + " " + ((NumericUpDown)nud).Value);
                     }
+                    ((NumericUpDown)Find(dialog, "nudUpper")).Value = 2;
+                    shown.Add("Upper changed " + Find(dialog, "btnOK").Enabled);
                     ((CheckBox)Find(dialog, "chkNumber")).Checked = false;
                     ((Button)Find(dialog, "btnOK")).PerformClick();
                 };
@@ -45,9 +47,53 @@ namespace Security.Tests
                 policy = dialog.PasswordPolicy;
             }
 
-            Assert.Equal(new[] { "Policy Keep False !, @", "Length True True 10", "Number True True 2", "Symbol True True 1", "Upper True True 3", "Lower False False 0" }, shown);
-            Assert.Equal(new[] { 10, -1, 1, 3, -1 }, new[] { policy.nPasswordLength, policy.nNumberOfNumbers, policy.nNumberOfSymbols, policy.nNumberOfUpperCase, policy.nNumberOfLowerCase });
+            Assert.Equal(new[] { "Policy Keep False !, @", "Length True True 10", "Number True True 2", "Symbol True True 1", "Upper True True 3", "Lower False False 0", "Upper changed True" }, shown);
+            Assert.Equal(new[] { 10, -1, 1, 2, -1 }, new[] { policy.nPasswordLength, policy.nNumberOfNumbers, policy.nNumberOfSymbols, policy.nNumberOfUpperCase, policy.nNumberOfLowerCase });
             Assert.Equal("!, @", policy.strValidSymbols);
+        }
+
+        [Theory]
+        [InlineData(DialogResult.OK, "closed", DialogResult.Cancel, "!")]
+        [InlineData(DialogResult.Cancel, "open", DialogResult.OK, "!, #")]
+        public void ClosingWithEditsAsksWhetherToLoseThem(DialogResult answer, string sExpectedState, DialogResult expectedResult, string sExpectedSymbols)
+        {
+            PelmeviaPasswordPolicy policy = new PelmeviaPasswordPolicy(2);
+            policy.strValidSymbols = "!";
+            string sState = "";
+            DialogResult result;
+            using (PelmeviaPassword dialog = new PelmeviaPassword())
+            using (Timer answerer = new Timer())
+            {
+                dialog.PasswordPolicy = policy;
+                answerer.Interval = 100;
+                // answers the confirmation box, which runs its own modal loop
+                answerer.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms)
+                    {
+                        if (box != dialog)
+                        {
+                            box.DialogResult = answer;
+                            return;
+                        }
+                    }
+                };
+                dialog.Shown += delegate
+                {
+                    Find(dialog, "txtSymbol").Text = "!, #";
+                    answerer.Start();
+                    dialog.Close();
+                    sState = dialog.Visible ? "open" : "closed";
+                    if (dialog.Visible)
+                    {
+                        ((Button)Find(dialog, "btnOK")).PerformClick();
+                    }
+                };
+                result = dialog.ShowDialog();
+                policy = dialog.PasswordPolicy;
+            }
+
+            Assert.Equal(new object[] { sExpectedState, expectedResult, sExpectedSymbols }, new object[] { sState, result, policy.strValidSymbols });
         }
 
         [Fact]
@@ -56,7 +102,7 @@ namespace Security.Tests
             List<string> texts = new List<string>();
             using (PelmeviaPassword dialog = new PelmeviaPassword())
             {
-                PelmeviaPasswordPolicy policy = new PelmeviaPasswordPolicy(5);
+                PelmeviaPasswordPolicy policy = new PelmeviaPasswordPolicy(1);
                 policy.strValidSymbols = "!";
                 dialog.PasswordPolicy = policy;
                 dialog.Shown += delegate

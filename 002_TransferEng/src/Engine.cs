@@ -107,61 +107,72 @@ namespace TransferEng
             {
                 m_Import.Initialize();
             }
-            if (m_Export != null)
+            // The input file is released however the transfer ends.
+            try
             {
-                m_Export.Initialize();
-            }
-
-            bool bContinue = true;
-            int nRecordCount = 0;
-            TranslationArgs tArgs = new TranslationArgs();
-            tArgs.Definition = descr.Name;
-            while (bContinue && (m_Import != null) && (m_Export != null))
-            {
-                nRecordCount++;
-                tArgs.RecordCount = nRecordCount;
-                try
+                if (m_Export != null)
                 {
-                    DataRow dr = Translate();
-                    if (dr != null)
+                    m_Export.Initialize();
+                }
+
+                bool bContinue = true;
+                int nRecordCount = 0;
+                TranslationArgs tArgs = new TranslationArgs();
+                tArgs.Definition = descr.Name;
+                while (bContinue && (m_Import != null) && (m_Export != null))
+                {
+                    nRecordCount++;
+                    tArgs.RecordCount = nRecordCount;
+                    try
                     {
-                        m_Export.WriteRecord(dr);
-                        if (PostTranslateEvent != null)
+                        DataRow dr = Translate();
+                        if (dr != null)
                         {
-                            PostTranslateEvent(dr, tArgs);
+                            m_Export.WriteRecord(dr);
+                            if (PostTranslateEvent != null)
+                            {
+                                PostTranslateEvent(dr, tArgs);
+                            }
+                        }
+                        else
+                        {
+                            bContinue = false;
                         }
                     }
-                    else
+                    catch (WtDbException dbExce)
                     {
-                        bContinue = false;
+                        Log(WtLogLevel.Error, ("Line Number: " + nRecordCount + " in definition: " + descr.Name + "\n  " + dbExce.Message + " Terminatate On Error = " + descr.TerminateOnError));
+                        if (dbExce.InnerException != null)
+                        {
+                            Log(WtLogLevel.Error, dbExce.InnerException.Message);
+                        }
+
+                        if (descr.TerminateOnError)
+                        {
+                            bContinue = false;
+                            throw (dbExce);
+
+                        }
+
                     }
+                    catch (Exception exce)
+                    {
+                        Log(WtLogLevel.Error, ("Line Number: " + nRecordCount + " in definition: " + descr.Name + "\n  " + exce.Message + " Terminatate On Error = " + descr.TerminateOnError));
+                        if (descr.TerminateOnError)
+                        {
+                            bContinue = false;
+                            throw (new TransferException(TransferException.enumErrorCodes.TerminateOnError, "Error Processing Record. Terminating Transfer"));
+                        }
+                    }
+
                 }
-                catch (WtDbException dbExce)
+            }
+            finally
+            {
+                if (m_Import != null)
                 {
-                    Log(WtLogLevel.Error, ("Line Number: " + nRecordCount + " in definition: " + descr.Name + "\n  " + dbExce.Message + " Terminatate On Error = " + descr.TerminateOnError));
-                    if (dbExce.InnerException != null)
-                    {
-                        Log(WtLogLevel.Error, dbExce.InnerException.Message);
-                    }
-
-                    if (descr.TerminateOnError)
-                    {
-                        bContinue = false;
-                        throw (dbExce);
-
-                    }
-
+                    m_Import.Close();
                 }
-                catch (Exception exce)
-                {
-                    Log(WtLogLevel.Error, ("Line Number: " + nRecordCount + " in definition: " + descr.Name + "\n  " + exce.Message + " Terminatate On Error = " + descr.TerminateOnError));
-                    if (descr.TerminateOnError)
-                    {
-                        bContinue = false;
-                        throw (new TransferException(TransferException.enumErrorCodes.TerminateOnError, "Error Processing Record. Terminating Transfer"));
-                    }
-                }
-
             }
         }
 

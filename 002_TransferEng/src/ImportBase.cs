@@ -43,6 +43,11 @@ namespace TransferEng
 
         public abstract DataRow ReadRecord();
 
+        /// <summary>
+        /// Releases the input file that Initialize opened.
+        /// </summary>
+        public abstract void Close();
+
         public virtual void Initialize()
         {
             if (m_XMLImportDescriptor == null)

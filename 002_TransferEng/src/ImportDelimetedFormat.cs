@@ -81,5 +81,10 @@ namespace TransferEng
             return (dr);
         }
 
+        public override void Close()
+        {
+            m_srImport.Close();
+        }
+
     }
 }

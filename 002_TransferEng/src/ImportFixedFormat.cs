@@ -38,7 +38,7 @@ namespace TransferEng
             DataRow dr = GetNewRow();
             foreach (XMLColumn col in XMLImportDescriptor.GetXmlColumns())
             {
-                dr[col.Name] = sRecord.Substring(col.StartPos, col.Length);
+                dr[col.Name] = sRecord.PadRight(col.StartPos + col.Length).Substring(col.StartPos, col.Length);
                 if (col.Trim)
                 {
                     dr[col.Name] = dr[col.Name].ToString().Trim();
@@ -56,6 +56,11 @@ namespace TransferEng
             }
             DataRow dr = ParseRecord(line);
             return (dr);
+        }
+
+        public override void Close()
+        {
+            m_srImport.Close();
         }
 
     }

@@ -34,7 +34,7 @@ namespace TransferEng
 
         public override string ToString()
         {
-            return (string.Format("Error: {0}-{1} Messag: {2}", ErrorCode, ErrorCode.ToString(), Message));
+            return (string.Format("Error: {0}-{1} Messag: {2}", (int)ErrorCode, ErrorCode.ToString(), Message));
         }
     }
 }

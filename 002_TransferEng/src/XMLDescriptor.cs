@@ -273,7 +273,7 @@ namespace TransferEng
         private int GetRowsToSkip(XmlNode childNode)
         {
             int xRet = 0;
-            if (!int.TryParse(childNode.Attributes["rows_to_skip"].Value.ToString(), out xRet))
+            if (!int.TryParse(childNode.Attributes["rows_to_skip"]?.Value, out xRet))
             { xRet = 0; }
             return xRet;
         }
@@ -282,7 +282,7 @@ namespace TransferEng
         {
             char xRet = ',';
             string val = string.Empty;
-            val = childNode.Attributes["Delimiter"].Value.ToLower();
+            val = childNode.Attributes["Delimiter"]?.Value.ToLower() ?? ",";
             if (val.ToLower().Equals("tab"))
             {
                 xRet = '\t';
@@ -298,7 +298,7 @@ namespace TransferEng
         {
             FormatType eRetType = FormatType.NotSpecified;
 
-            switch (childNode.Attributes["format"].Value.ToLower())
+            switch (childNode.Attributes["format"]?.Value.ToLower())
             {
                 case "fixed":
                     eRetType = FormatType.FixedFile;

@@ -20,7 +20,7 @@ namespace Security.Tests
     /// </summary>
     public class TransferTests : IDisposable
     {
-        const string FixedImport = "<import format=\"fixed\" Delimiter=\",\" rows_to_skip=\"0\"><column name=\"id\" start=\"0\" length=\"4\"/><column name=\"name\" start=\"4\" length=\"16\"/></import>";
+        const string FixedImport = "<import format=\"fixed\"><column name=\"id\" start=\"0\" length=\"4\"/><column name=\"name\" start=\"4\" length=\"16\"/></import>";
 
         static readonly string m_sConnection = Environment.GetEnvironmentVariable("SECURITY_PG_CONNECTION") ?? "Host=localhost;Username=postgres;Password=postgres;Database=postgres";
 
@@ -48,17 +48,20 @@ namespace Security.Tests
         {
             string sXml = WriteDefinition(FixedImport, false, "");
             new Engine().DoTransfer(sXml, "people", WriteInput(Fixed(1, "Ann"), Fixed(2, "Sean O'Brien")), "");
-            new Engine().DoTransfer(sXml, "people", WriteInput(Fixed(2, "Mary O'Neil"), Fixed(3, "Li")), "");
+            // the last line as an editor leaves it, with its trailing blanks trimmed
+            string sInput = WriteInput(Fixed(2, "Mary O'Neil"), Fixed(3, "Li").TrimEnd());
+            new Engine().DoTransfer(sXml, "people", sInput, "");
 
             Assert.Equal(new[] { "1=Ann", "2=Mary O'Neil", "3=Li" }, Query("SELECT id, name FROM " + m_sTable + " ORDER BY id"));
+            new FileStream(sInput, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Theory]
-        [InlineData("tab", "\t", "1", "id\tname")]
-        [InlineData(";", ";", "0", null)]
+        [InlineData("tab", "\t", " rows_to_skip=\"1\"", "id\tname")]
+        [InlineData(";", ";", "", null)]
         public void DelimitedFileSkipsItsHeaderRows(string sDelimiterAttribute, string sDelimiter, string sRowsToSkip, string sHeader)
         {
-            string sImport = "<import format=\"delimited\" Delimiter=\"" + sDelimiterAttribute + "\" rows_to_skip=\"" + sRowsToSkip + "\"><column name=\"id\" start=\"0\"/><column name=\"name\" start=\"1\"/></import>";
+            string sImport = "<import format=\"delimited\" Delimiter=\"" + sDelimiterAttribute + "\"" + sRowsToSkip + "><column name=\"id\" start=\"0\"/><column name=\"name\" start=\"1\"/></import>";
             List<string> lines = new List<string> { "1" + sDelimiter + " Ann ", "2" + sDelimiter + "D'Arcy" };
             if (sHeader != null)
             {
@@ -110,15 +113,16 @@ namespace Security.Tests
         }
 
         [Theory]
-        [InlineData("   xAnn                ", typeof(WtDbException))]
-        [InlineData("   2", typeof(TransferException))]
+        [InlineData("x;Ann", typeof(WtDbException))]
+        [InlineData("2", typeof(TransferException))]
         public void FailingRecordEndsTheTransferWhenTerminateIsSet(string sBadLine, Type expected)
         {
-            string sXml = WriteDefinition(FixedImport, true, "");
-            string sInput = WriteInput(Fixed(1, "Ann"), sBadLine, Fixed(3, "Li"));
+            string sXml = WriteDefinition("<import format=\"delimited\" Delimiter=\";\"><column name=\"id\" start=\"0\"/><column name=\"name\" start=\"1\"/></import>", true, "");
+            string sInput = WriteInput("1;Ann", sBadLine, "3;Li");
 
             Assert.Throws(expected, () => new Engine().DoTransfer(sXml, "people", sInput, ""));
             Assert.Equal(new[] { "1=Ann" }, Query("SELECT id, name FROM " + m_sTable));
+            new FileStream(sInput, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]

@@ -7,7 +7,8 @@ namespace Security.Tests
 {
     /// <summary>
     /// Shows the dialog modally (an X display is needed) and works its controls from the Shown
-    /// event, as a user would, without ever leaving edits unsaved at a close.
+    /// event, as a user would. Only the closing test leaves edits unsaved, and it answers the
+    /// confirmation box itself.
     /// </summary>
     public class PasswordDialogTests
     {

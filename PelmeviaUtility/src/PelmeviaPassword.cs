@@ -460,11 +460,9 @@ namespace Pelmevia.Utility
                     nRet = 1 ;
                     return nRet ;
                 }
-                //read valid symbols
-                string strSym = req.strValidSymbols;
                 // The split matches the dialog's parsing on spaces and commas. For "!, @" it
                 // yields "!", "" and "@", and the empty token can never match.
-                string[] Symbols = strSym.Split(' ', ',');
+                string[] Symbols = req.strValidSymbols.Split(' ', ',');
 
                 //error tracking variable
                 int nUpperCase = 0; 
@@ -494,9 +492,8 @@ namespace Pelmevia.Utility
                     }
                     foreach( string strSymbol in Symbols)
                     {
-                        // Tokens longer than one character never match. Comparing the two Int32
-                        // values is the same as comparing the characters.
-                        if ((strSymbol.Length == 1) && (Convert.ToInt32(strSymbol[0]) == Convert.ToInt32(ch)))
+                        // Tokens longer than one character never match.
+                        if ((strSymbol.Length == 1) && (strSymbol[0] == ch))
                         {
                             nSymbols ++ ;
                             break;
@@ -567,7 +564,7 @@ namespace Pelmevia.Utility
             else
             {
   
-                ActiveControl = (Control)nudLength ;
+                ActiveControl = nudLength ;
 
                 nudLength.Value = 1 ;
                 nudLength.Select(0, nudLength.Value.ToString().Length);
@@ -590,7 +587,7 @@ namespace Pelmevia.Utility
             else
             {
   
-                ActiveControl = (Control)nudUpper ;
+                ActiveControl = nudUpper ;
 
                 nudUpper.Value = 1 ;
               
@@ -613,7 +610,7 @@ namespace Pelmevia.Utility
             else
             {
   
-                ActiveControl = (Control)nudLower;
+                ActiveControl = nudLower;
 
                 nudLower.Value = 1;
                
@@ -641,7 +638,7 @@ namespace Pelmevia.Utility
             else
             {
   
-                ActiveControl = (Control)nudSymbol;
+                ActiveControl = nudSymbol;
 
                 nudSymbol.Value = 1;              
 
@@ -667,7 +664,7 @@ namespace Pelmevia.Utility
             else
             {
   
-                ActiveControl = (Control)nudNumber;
+                ActiveControl = nudNumber;
 
                 nudNumber.Value = 1;
                  
@@ -766,7 +763,7 @@ namespace Pelmevia.Utility
             if (txtSymbol.Text.Trim() == "")
             {
                 MessageBox.Show(m_strEmptySymbolMsg) ;
-                ActiveControl = (Control)txtSymbol;
+                ActiveControl = txtSymbol;
                 return;
             }
 
@@ -776,18 +773,17 @@ namespace Pelmevia.Utility
 
             // The separators must match those in Verify, or the dialog would accept lists that
             // Verify reads differently.
-            char[] sep = new char[] { ' ', ',' };
-            string[] strSyms = strSym.Split(sep);
-            bool bR = true;            
+            string[] strSyms = strSym.Split(' ', ',');
+            bool bAllEmpty = true;            
 
             foreach (string str in strSyms)
             {
 
-                // bR stays true only while every token is empty. For ", ," all tokens are empty,
-                // so the empty-list message is shown after the loop.
-                if ((bR) && ( str.Length != 0))
+                // bAllEmpty stays true only while every token is empty. For ", ," all tokens are
+                // empty, so the empty-list message is shown after the loop.
+                if ((bAllEmpty) && ( str.Length != 0))
                 {
-                    bR = false;
+                    bAllEmpty = false;
                 }
                      
                     // Any token longer than one character, such as "ab" in "!, ab", triggers the
@@ -795,17 +791,17 @@ namespace Pelmevia.Utility
                     if (str.Length > 1)
                     {
                         MessageBox.Show(m_strMultiCharsSymbolMsg);
-                        ActiveControl = (Control)txtSymbol;
+                        ActiveControl = txtSymbol;
                         break;
                     
                     }
             }
 
-            if (bR)
+            if (bAllEmpty)
             {
 
                 MessageBox.Show(m_strEmptySymbolMsg);
-                ActiveControl = (Control)txtSymbol;
+                ActiveControl = txtSymbol;
 
 
             }

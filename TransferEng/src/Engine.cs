@@ -17,7 +17,7 @@ namespace TransferEng
             set
             {
                 m_Logger = value;
-                TransferEng.ImportExportBase.Logger = m_Logger;
+                ImportExportBase.Logger = m_Logger;
             }
         }
         public static void Log(WtLogLevel level, string str)

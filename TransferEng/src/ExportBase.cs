@@ -44,7 +44,7 @@ namespace TransferEng
             {
                 if (col.NameOut != null && col.NameOut.Length > 0)
                 {
-                    DataColumn dc = new DataColumn(col.NameOut, System.Type.GetType("System.String"));
+                    DataColumn dc = new DataColumn(col.NameOut, typeof(string));
                     m_DataTable.Columns.Add(dc);
                 }
             }

@@ -35,7 +35,7 @@ namespace TransferEng
         private string PrepareSqlStatement(string sStmt, DataRow dr)
         {
             string sReturn = sStmt;
-            foreach (System.Data.DataColumn col in dr.Table.Columns)
+            foreach (DataColumn col in dr.Table.Columns)
             {
                 string sFld = "#" + col.ColumnName + "#";
                 sReturn = sReturn.Replace(sFld, WtSqlBase.FixQuotes(dr[col.ColumnName].ToString()));

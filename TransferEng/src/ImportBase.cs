@@ -57,7 +57,7 @@ namespace TransferEng
 
             foreach (XMLColumn col in XMLImportDescriptor.GetXmlColumns())
             {
-                DataColumn dc = new DataColumn(col.Name, System.Type.GetType("System.String"));
+                DataColumn dc = new DataColumn(col.Name, typeof(string));
                 m_DataTable.Columns.Add(dc);
             }
         }

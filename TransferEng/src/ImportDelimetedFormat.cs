@@ -31,7 +31,7 @@ namespace TransferEng
         public char Delimiter { get; set; }
 
         /// <summary>
-        /// Reads the number of rows and does nothing with them.
+        /// The number of header rows that the first ReadRecord call reads past.
         /// </summary>
         public int RowsToSkip { get; set; }
 

@@ -232,7 +232,7 @@ namespace TransferEng
                     }
                     else if (childNode.Name.ToLower().Equals("on_error"))
                     {
-                        TerminateOnError = bool.Parse(childNode.Attributes["terminate"].Value.ToString());
+                        TerminateOnError = bool.Parse(childNode.Attributes["terminate"].Value);
                     }
 
                 }
@@ -270,35 +270,34 @@ namespace TransferEng
 
         public int RowsToSkip { get; set; }
 
-        private int GetRowsToSkip(XmlNode childNode)
+        private int GetRowsToSkip(XmlNode node)
         {
-            int xRet = 0;
-            if (!int.TryParse(childNode.Attributes["rows_to_skip"]?.Value, out xRet))
-            { xRet = 0; }
-            return xRet;
+            int nRows = 0;
+            if (!int.TryParse(node.Attributes["rows_to_skip"]?.Value, out nRows))
+            { nRows = 0; }
+            return nRows;
         }
 
-        private char GetDelimiter(XmlNode childNode)
+        private char GetDelimiter(XmlNode node)
         {
-            char xRet = ',';
-            string val = string.Empty;
-            val = childNode.Attributes["Delimiter"]?.Value.ToLower() ?? ",";
-            if (val.ToLower().Equals("tab"))
+            char cDelimiter = ',';
+            string val = node.Attributes["Delimiter"]?.Value.ToLower() ?? ",";
+            if (val.Equals("tab"))
             {
-                xRet = '\t';
+                cDelimiter = '\t';
             }
             else
             {
-                xRet = val[0];
+                cDelimiter = val[0];
             }
-            return xRet;
+            return cDelimiter;
         }
 
-        private FormatType GetFormatType(XmlNode childNode)
+        private FormatType GetFormatType(XmlNode node)
         {
             FormatType eRetType = FormatType.NotSpecified;
 
-            switch (childNode.Attributes["format"]?.Value.ToLower())
+            switch (node.Attributes["format"]?.Value.ToLower())
             {
                 case "fixed":
                     eRetType = FormatType.FixedFile;
